@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Loads level1_stage3 when an object tagged Player enters this trigger.
+/// </summary>
+public class LoadLevel6 : MonoBehaviour {
+
+    // Use this for initialization
+    void Start () {
+    }
+
+    // Detecting Collider Enter 
+    void OnTriggerEnter(Collider other)
+    {
+
+        if (other.gameObject.tag == "Player")
+        {
+            SceneManager.LoadScene("level1_stage3");
+        }
+
+
+    }
+    // Update is called once per frame
+    void Update () {
+
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Loads the Menu scene when an object tagged Player enters this trigger.
+/// </summary>
+public class Menu : MonoBehaviour {
+
+    // Use this for initialization
+    void Start () {
+    }
+
+    // Detecting Collider Enter 
+    void OnTriggerEnter(Collider other)
+    {
+
+        if (other.gameObject.tag == "Player")
+        {
+            SceneManager.LoadScene("Menu");
+        }
+        
+
+    }
+}
