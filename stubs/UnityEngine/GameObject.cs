@@ -70,8 +70,11 @@ namespace UnityEngine
             foreach (var component in components.ToArray())
             {
                 var method = component.GetType().GetMethod(methodName, flags);
-                var args = method?.GetParameters().Length == 0 ? null : new[] { value };
-                method?.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
+                if (method != null)
+                {
+                    var args = method.GetParameters().Length == 0 ? null : new[] { value };
+                    method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, args, null);
+                }
             }
         }
     }
