@@ -7,8 +7,8 @@ public class Movements : MonoBehaviour {
     bool onGround;
     Rigidbody rbd;
     Transform child;
-    short tp;
-    short ta;
+    short previousFacing;
+    short facing;
 
 	// Use this for initialization
 	void Start () {
@@ -16,8 +16,8 @@ public class Movements : MonoBehaviour {
         onGround = true;
         rbd = GetComponent<Rigidbody>();
         child = transform.Find("Sprite");
-        tp = 0;
-        ta = -1;
+        previousFacing = 0;
+        facing = -1;
     }
 	
 	// Update is called once per frame
@@ -25,21 +25,21 @@ public class Movements : MonoBehaviour {
         // Distance for this frame: at full input with speedX 2, that is 2 units per second.
         MoveForward = Input.GetAxis("Horizontal") * speedX * Time.deltaTime;
 
-        // The sprite turns only when the facing changes; with no input ta stays as it was, so
+        // The sprite turns only when the facing changes; with no input facing stays as it was, so
         // there is no turn.
-        tp = ta;
+        previousFacing = facing;
         if (Input.GetAxis("Horizontal") > 0)
         {
-            ta = -1;
+            facing = -1;
         }
         else if (Input.GetAxis("Horizontal") < 0)
         {
-            ta = 1;
+            facing = 1;
         }
-        if (tp != ta)
+        if (previousFacing != facing)
         {
             // A 180 degree turn flips the sprite each time the direction reverses.
-            child.transform.Rotate(new Vector3(0, ta * 180, 0));
+            child.transform.Rotate(new Vector3(0, facing * 180, 0));
         }
 
         if (onGround && Input.GetKeyDown(KeyCode.Space))
