@@ -4,7 +4,7 @@ public class ControlLights : MonoBehaviour
 {
     public GameObject[] spotLights;
     bool isEnable;
-    int hasBeenPushed;
+    int litByKey;
     public int nbLights;
 
     // Use this for initialization
@@ -20,7 +20,7 @@ public class ControlLights : MonoBehaviour
         }
 
         isEnable = false;
-        hasBeenPushed = -1;
+        litByKey = -1;
     }
 
     // Update is called once per frame
@@ -32,51 +32,51 @@ public class ControlLights : MonoBehaviour
         {
             spotLights[0].SetActive(true);
             isEnable = true;
-            hasBeenPushed = 1;
+            litByKey = 1;
         }
         else if (Input.GetKeyDown(KeyCode.Alpha2) && !isEnable && nbLights > 1)
         {
             spotLights[1].SetActive(true);
             isEnable = true;
-            hasBeenPushed = 2;
+            litByKey = 2;
         }
         else if (Input.GetKeyDown(KeyCode.Alpha3) && !isEnable && nbLights > 2)
         {
             spotLights[2].SetActive(true);
             isEnable = true;
-            hasBeenPushed = 3;
+            litByKey = 3;
         }
         else if (Input.GetKeyDown(KeyCode.Alpha4) && !isEnable && nbLights > 3)
         {
             spotLights[3].SetActive(true);
             isEnable = true;
-            hasBeenPushed = 4;
+            litByKey = 4;
         }
 
         // Only releasing the same key that lit the light turns it off, so letting go of another
         // key has no effect.
-        if (Input.GetKeyUp(KeyCode.Alpha1) && hasBeenPushed == 1)
+        if (Input.GetKeyUp(KeyCode.Alpha1) && litByKey == 1)
         {
-            hasBeenPushed = -1;
+            litByKey = -1;
             isEnable = false;
             spotLights[0].SetActive(false);
         }
-        else if (Input.GetKeyUp(KeyCode.Alpha2) && hasBeenPushed == 2)
+        else if (Input.GetKeyUp(KeyCode.Alpha2) && litByKey == 2)
         {
-            hasBeenPushed = -1;
+            litByKey = -1;
             isEnable = false;
             spotLights[1].SetActive(false);
         }
-        else if (Input.GetKeyUp(KeyCode.Alpha3) && hasBeenPushed == 3)
+        else if (Input.GetKeyUp(KeyCode.Alpha3) && litByKey == 3)
         {
-            hasBeenPushed = -1;
+            litByKey = -1;
             isEnable = false;
             spotLights[2].SetActive(false);
 
         }
-        else if (Input.GetKeyUp(KeyCode.Alpha4) && hasBeenPushed == 4)
+        else if (Input.GetKeyUp(KeyCode.Alpha4) && litByKey == 4)
         {
-            hasBeenPushed = -1;
+            litByKey = -1;
             isEnable = false;
             spotLights[3].SetActive(false);
         }
